@@ -155,6 +155,7 @@ namespace VelviTra
             // 
             // userControlConfiguration
             // 
+            this.userControlConfiguration.Dock = System.Windows.Forms.DockStyle.Fill;
             this.userControlConfiguration.Location = new System.Drawing.Point( 6, 6 );
             this.userControlConfiguration.Name = "userControlConfiguration";
             this.userControlConfiguration.Size = new System.Drawing.Size( 536, 215 );
@@ -162,6 +163,7 @@ namespace VelviTra
             // 
             // userControlUpdate
             // 
+            this.userControlUpdate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.userControlUpdate.Location = new System.Drawing.Point( 7, 7 );
             this.userControlUpdate.Name = "userControlUpdate";
             this.userControlUpdate.Size = new System.Drawing.Size( 536, 215 );

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Globals;
+using static VelviTra.Globals;
 using VelviTra.Properties;
 
 namespace VelviTra
