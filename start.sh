@@ -14,7 +14,9 @@ if [ -z "$DISPLAY" ]; then
     export DISPLAY=:99
     echo "DISPLAY=$DISPLAY"
 fi
-dir=$(mktemp -d /tmp/velvitra.XXXXXX)
+dir=/tmp/velvitra
+mkdir -p $dir
+rm -f $dir/logger $dir/pc
 socat pty,raw,echo=0,link=$dir/logger pty,raw,echo=0,link=$dir/pc &
 while [ ! -e $dir/pc ]; do sleep 0.1; done
 export LD_PRELOAD=$PWD/stubs/ptyfix.so
