@@ -228,6 +228,7 @@ namespace VelviTra.Tests
 
                 Globals.Global.Grade = GRADE.BASIC;
                 Settings.Default.Reload();
+                Assert.Equal(logger.Port, Settings.Default.PortName);
                 using (form = Ui.Start(Settings.Default.PortName))
                 {
                     Assert.Equal(GRADE.ADVANCED, Globals.Global.Grade);
