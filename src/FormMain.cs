@@ -167,16 +167,18 @@ namespace VelviTra
         {
             try
             {
-                FormCommSetup f = new FormCommSetup( m_portConfig );
-                // The dialog edits m_portConfig directly; only the settings are saved here, and a
-                // port already open keeps its old settings until reopened.
-                if ( f.ShowDialog() == DialogResult.OK )
+                using ( FormCommSetup f = new FormCommSetup( m_portConfig ) )
                 {
-                    //設定情報をセーブ
-                    Settings.Default.BaudRate   = m_portConfig.BaudRate;
-                    Settings.Default.Parity     = m_portConfig.Parity.ToString();
-                    Settings.Default.DataBits   = m_portConfig.DataBits;
-                    Settings.Default.StopBits   = m_portConfig.StopBits.ToString();
+                    // The dialog edits m_portConfig directly; only the settings are saved here, and a
+                    // port already open keeps its old settings until reopened.
+                    if ( f.ShowDialog() == DialogResult.OK )
+                    {
+                        //設定情報をセーブ
+                        Settings.Default.BaudRate   = m_portConfig.BaudRate;
+                        Settings.Default.Parity     = m_portConfig.Parity.ToString();
+                        Settings.Default.DataBits   = m_portConfig.DataBits;
+                        Settings.Default.StopBits   = m_portConfig.StopBits.ToString();
+                    }
                 }
             }
             catch( Exception ex )

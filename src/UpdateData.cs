@@ -116,9 +116,16 @@ namespace VelviTra
         {
             UpdateData rs = new UpdateData();
             // The layout is 32 attribute bytes followed by 131072 data bytes, matching Save. A
-            // short stream leaves the tail as 0xFF.
-            file.Read(rs.Attribute, 0, rs.Attribute.Length);
-            file.Read(rs.Data, 0, rs.Data.Length);
+            // read may return fewer bytes than asked for, so each area is read until it is full
+            // or the stream ends; a short stream leaves the tail as 0xFF.
+            for (int length = 0, read = 1; length < rs.Attribute.Length && read > 0; length += read)
+            {
+                read = file.Read(rs.Attribute, length, rs.Attribute.Length - length);
+            }
+            for (int length = 0, read = 1; length < rs.Data.Length && read > 0; length += read)
+            {
+                read = file.Read(rs.Data, length, rs.Data.Length - length);
+            }
             return rs;
         }
 

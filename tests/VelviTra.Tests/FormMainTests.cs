@@ -209,6 +209,8 @@ namespace VelviTra.Tests
                     Assert.Equal("正常", Ui.Click(form, update, "buttonWrite"));
                     Assert.Equal(100, Ui.Get<ProgressBar>(form, "progressBarProgress").Value);
                     Assert.Equal(image.Data, File.ReadAllBytes(logger.ImagePath));
+                    // A stream may hand out fewer bytes a read than asked for.
+                    Assert.Equal(image.Data, UpdateData.Load(new ShortReads(File.ReadAllBytes(path))).Data);
                 }
                 File.Delete(path);
             }

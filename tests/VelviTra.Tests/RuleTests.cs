@@ -22,6 +22,17 @@ namespace VelviTra.Tests
         }
     }
 
+    /// <summary>A stream that hands out at most 4096 bytes a read, as a pipe does.</summary>
+    class ShortReads : MemoryStream
+    {
+        public ShortReads(byte[] data) : base(data) { }
+
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            return base.Read(buffer, offset, Math.Min(count, 4096));
+        }
+    }
+
     /// <summary>
     /// The rules the jobs rest on: the status check, the block table and the .mot reader.
     /// </summary>
