@@ -102,18 +102,18 @@ namespace VelviTra
                 case '0':
                     // S0 has a 2-byte address, so its payload is length - 2. The checksum byte is
                     // left unread.
-                    OnSRecodeHeader(p, length - 2);
+                    OnSRecordHeader(p, length - 2);
                     break;
                 case '1':
                 case '2':
                 case '3':
                     // The payload length excludes the address and the checksum byte.
-                    OnSRecodeData(address, p, length - type_size - 1);
+                    OnSRecordData(address, p, length - type_size - 1);
                     break;
                 case '7':
                 case '8':
                 case '9':
-                    OnSRecodeEnd(address);
+                    OnSRecordEnd(address);
                     break;
             }
         }
@@ -203,7 +203,7 @@ namespace VelviTra
             return (int)getlong(p, length);
         }
 
-        protected void OnSRecodeHeader(BinaryReader p, int length)
+        protected void OnSRecordHeader(BinaryReader p, int length)
         {
         }
 
@@ -211,7 +211,7 @@ namespace VelviTra
         /// Addresses below 32 fill the attribute area. Higher addresses land in Data relative to
         /// the offset already read, so the attribute record must come first.
         /// </summary>
-        protected void OnSRecodeData(long address, BinaryReader p, int length)
+        protected void OnSRecordData(long address, BinaryReader p, int length)
         {
             for (; length > 0; length--)
             {
@@ -234,7 +234,7 @@ namespace VelviTra
             }
         }
 
-        protected void OnSRecodeEnd(long address)
+        protected void OnSRecordEnd(long address)
         {
         }
 

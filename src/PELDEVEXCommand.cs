@@ -32,7 +32,7 @@ namespace VelviTra
         public Int32 SendCommand( String command, String param, Byte[] data = null )
         {
             // 前回の残りデータを破棄
-            Flash();
+            Purge();
 
             // リセット
             m_data = null;
@@ -66,7 +66,7 @@ namespace VelviTra
             return ( status < 0 || status > MAX_DATA_LENGTH );
         }
 
-        protected void Flash()
+        protected void Purge()
         {
             m_port.Purge();
         }

@@ -11,7 +11,7 @@ namespace VelviTra
         /// <summary>
         /// 実行状態を表す表示色。
         /// </summary>
-        public static Color Excecute { get { return Color.LightBlue; } }
+        public static Color Execute { get { return Color.LightBlue; } }
         /// <summary>
         /// 正常状態を表す表示色。
         /// </summary>

@@ -223,7 +223,7 @@ namespace VelviTra
                 // same port.
                 m_form.UpdateControlState(true);
                 m_form.ShowProgress(0);
-                m_form.ShowStatus("実行中", StatusColor.Excecute);
+                m_form.ShowStatus("実行中", StatusColor.Execute);
                 // A null result means success; otherwise the result is the error text shown in the
                 // status bar.
                 var error_name = await m_session.Get(m_data);
@@ -259,7 +259,7 @@ namespace VelviTra
                 GetControlValues();
                 m_form.UpdateControlState(true);
                 m_form.ShowProgress(0);
-                m_form.ShowStatus("実行中", StatusColor.Excecute);
+                m_form.ShowStatus("実行中", StatusColor.Execute);
                 var error_name = await m_session.Set(m_data);
                 if (error_name == null)
                 {

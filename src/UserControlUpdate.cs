@@ -181,7 +181,7 @@ namespace VelviTra
 
                 // プログレスとステータスをクリア
                 m_form.ShowProgress(0);
-                m_form.ShowStatus("実行中", StatusColor.Excecute);
+                m_form.ShowStatus("実行中", StatusColor.Execute);
 
                 // 書き込み処理を実行
                 string message = await m_session.Execute(m_data);
