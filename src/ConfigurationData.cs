@@ -178,12 +178,12 @@ namespace VelviTra
             {
                 case GRADE.BASIC:
                 {
-                    IdCode = "454D4330345800000000000000000000";
+                    IdCode = IDCODE.DT_MC04X;
                     break;
                 }
                 case GRADE.ADVANCED:
                 {
-                    IdCode = "454D4330344100000000000000000000";
+                    IdCode = IDCODE.DT_MC04A;
                     break;
                 }
             }
@@ -206,7 +206,7 @@ namespace VelviTra
         {
             // With the defaults below, Value is 0x0412: edition 2, communication error auto clear
             // on, 9600, 1 stop bit, 8 data bits.
-            IdCode                  = "454D4330345800000000000000000000";
+            IdCode                  = IDCODE.DT_MC04X;
             Edition                 = SCRIPT_EDITION;
             CommErrorAutoClear      = true;
             FileErrorAutoClear      = false;

@@ -90,7 +90,7 @@ namespace VelviTra
                     var id = data.GetIdCode();
                     string code_param = "code";
                     // The ID code is sent as 32 uppercase hex characters after "code".
-                    for (int i = 0; i < 16; i++)
+                    for (int i = 0; i < UpdateData.IDCODE_LENGTH; i++)
                     {
                         code_param += string.Format("{0:X2}", id[i]);
                     }

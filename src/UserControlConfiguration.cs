@@ -60,38 +60,35 @@ namespace VelviTra
         {
             switch (m_data.Edition)
             {
-                // Edition is stored inverted relative to the list order: index 0 is value 2, index
-                // 1 is value 1.
-                case 2: comboBoxEdition.SelectedIndex = 0; break;
-                case 1: comboBoxEdition.SelectedIndex = 1; break;
+                // The list shows the script edition first, though its code is the higher one.
+                case ConfigurationData.SCRIPT_EDITION: comboBoxEdition.SelectedIndex = 0; break;
+                case ConfigurationData.COMMAND_EDITION: comboBoxEdition.SelectedIndex = 1; break;
             }
             switch (m_data.BitRate)
             {
-                // Bit-rate codes step by 256, so index n holds n * 256; for example index 4 is
-                // 1024.
-                case 0: comboBoxBitRate.SelectedIndex = 0; break;
-                case 256: comboBoxBitRate.SelectedIndex = 1; break;
-                case 512: comboBoxBitRate.SelectedIndex = 2; break;
-                case 768: comboBoxBitRate.SelectedIndex = 3; break;
-                case 1024: comboBoxBitRate.SelectedIndex = 4; break;
-                case 1280: comboBoxBitRate.SelectedIndex = 5; break;
-                case 1536: comboBoxBitRate.SelectedIndex = 6; break;
-                case 1792: comboBoxBitRate.SelectedIndex = 7; break;
-                case 2048: comboBoxBitRate.SelectedIndex = 8; break;
+                // The list holds the rates in the order of their codes.
+                case ConfigurationData.RATE_300: comboBoxBitRate.SelectedIndex = 0; break;
+                case ConfigurationData.RATE_1200: comboBoxBitRate.SelectedIndex = 1; break;
+                case ConfigurationData.RATE_2400: comboBoxBitRate.SelectedIndex = 2; break;
+                case ConfigurationData.RATE_4800: comboBoxBitRate.SelectedIndex = 3; break;
+                case ConfigurationData.RATE_9600: comboBoxBitRate.SelectedIndex = 4; break;
+                case ConfigurationData.RATE_19200: comboBoxBitRate.SelectedIndex = 5; break;
+                case ConfigurationData.RATE_38400: comboBoxBitRate.SelectedIndex = 6; break;
+                case ConfigurationData.RATE_57600: comboBoxBitRate.SelectedIndex = 7; break;
+                case ConfigurationData.RATE_115200: comboBoxBitRate.SelectedIndex = 8; break;
                 // Index 9 exists only for the advanced grade; OnChangedBy removes it for basic.
-                case 2304: if (comboBoxBitRate.Items.Count > 9) comboBoxBitRate.SelectedIndex = 9; break;
+                case ConfigurationData.RATE_230400: if (comboBoxBitRate.Items.Count > 9) comboBoxBitRate.SelectedIndex = 9; break;
             }
             switch (m_data.DataBits)
             {
-                // Data bits and stop bits are single flag bits: 32768 selects index 0, 16384
-                // selects stop-bit index 1.
-                case 32768: comboBoxDataBits.SelectedIndex = 0; break;
-                case 0: comboBoxDataBits.SelectedIndex = 1; break;
+                // Data bits and stop bits are single flag bits; the list shows 7 data bits first.
+                case ConfigurationData.DATABITS_7: comboBoxDataBits.SelectedIndex = 0; break;
+                case ConfigurationData.DATABITS_8: comboBoxDataBits.SelectedIndex = 1; break;
             }
             switch (m_data.StopBits)
             {
-                case 0: comboBoxStopBits.SelectedIndex = 0; break;
-                case 16384: comboBoxStopBits.SelectedIndex = 1; break;
+                case ConfigurationData.STOPBITS_1: comboBoxStopBits.SelectedIndex = 0; break;
+                case ConfigurationData.STOPBITS_2: comboBoxStopBits.SelectedIndex = 1; break;
             }
             checkBoxRtsFlowControl.Checked = m_data.RtsFlowControl;
             checkBoxCommErrorAutoClear.Checked = m_data.CommErrorAutoClear;
@@ -106,31 +103,31 @@ namespace VelviTra
         {
             switch (comboBoxEdition.SelectedIndex)
             {
-                case 0: m_data.Edition = 2; break;
-                case 1: m_data.Edition = 1; break;
+                case 0: m_data.Edition = ConfigurationData.SCRIPT_EDITION; break;
+                case 1: m_data.Edition = ConfigurationData.COMMAND_EDITION; break;
             }
             switch (comboBoxBitRate.SelectedIndex)
             {
-                case 0: m_data.BitRate = 0; break;
-                case 1: m_data.BitRate = 256; break;
-                case 2: m_data.BitRate = 512; break;
-                case 3: m_data.BitRate = 768; break;
-                case 4: m_data.BitRate = 1024; break;
-                case 5: m_data.BitRate = 1280; break;
-                case 6: m_data.BitRate = 1536; break;
-                case 7: m_data.BitRate = 1792; break;
-                case 8: m_data.BitRate = 2048; break;
-                case 9: m_data.BitRate = 2304; break;
+                case 0: m_data.BitRate = ConfigurationData.RATE_300; break;
+                case 1: m_data.BitRate = ConfigurationData.RATE_1200; break;
+                case 2: m_data.BitRate = ConfigurationData.RATE_2400; break;
+                case 3: m_data.BitRate = ConfigurationData.RATE_4800; break;
+                case 4: m_data.BitRate = ConfigurationData.RATE_9600; break;
+                case 5: m_data.BitRate = ConfigurationData.RATE_19200; break;
+                case 6: m_data.BitRate = ConfigurationData.RATE_38400; break;
+                case 7: m_data.BitRate = ConfigurationData.RATE_57600; break;
+                case 8: m_data.BitRate = ConfigurationData.RATE_115200; break;
+                case 9: m_data.BitRate = ConfigurationData.RATE_230400; break;
             }
             switch (comboBoxDataBits.SelectedIndex)
             {
-                case 0: m_data.DataBits = 32768; break;
-                case 1: m_data.DataBits = 0; break;
+                case 0: m_data.DataBits = ConfigurationData.DATABITS_7; break;
+                case 1: m_data.DataBits = ConfigurationData.DATABITS_8; break;
             }
             switch (comboBoxStopBits.SelectedIndex)
             {
-                case 0: m_data.StopBits = 0; break;
-                case 1: m_data.StopBits = 16384; break;
+                case 0: m_data.StopBits = ConfigurationData.STOPBITS_1; break;
+                case 1: m_data.StopBits = ConfigurationData.STOPBITS_2; break;
             }
             m_data.RtsFlowControl = checkBoxRtsFlowControl.Checked;
             m_data.CommErrorAutoClear = checkBoxCommErrorAutoClear.Checked;
