@@ -71,9 +71,7 @@ namespace VelviTra
                 {
                     // 中断しているか？
                     abortCheck();
-                    String command = "code";
-                    command += data.IdCode;
-                    sendCommand( "f", command );
+                    sendCommand( "f", "code" + data.IdCode );
                     showProgress( 40 );
                 }
                 catch( Exception e )
@@ -165,9 +163,7 @@ namespace VelviTra
                 {
                     // 中断しているか？
                     abortCheck();
-                    String command = "code";
-                    command += data.IdCode;
-                    sendCommand( "f", command );
+                    sendCommand( "f", "code" + data.IdCode );
                     showProgress( 50 );
                 }
                 catch( Exception e )

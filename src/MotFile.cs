@@ -23,10 +23,10 @@ namespace VelviTra
             using (StreamReader reader = new StreamReader(file, Encoding.ASCII))
             {
                 //1行読み込む
-                string str_temp;
-                while ((str_temp = reader.ReadLine()) != null)
+                string line;
+                while ((line = reader.ReadLine()) != null)
                 {
-                    rs.ParseLine(str_temp);
+                    rs.ParseLine(line);
                 }
             }
 
@@ -37,7 +37,7 @@ namespace VelviTra
         /// Record layout after "S" and the type character: count, address, data, checksum, all as
         /// hex byte pairs.
         /// </summary>
-        protected void ParseLine(string str_src)
+        protected void ParseLine(string line)
         {
             int ch;
             int length;
@@ -45,7 +45,7 @@ namespace VelviTra
             long address;
             byte[] data;
 
-            StringReader s = new StringReader(str_src);
+            StringReader s = new StringReader(line);
 
             //レコードマーク
             if (s.Read() != 'S')

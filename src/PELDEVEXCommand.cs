@@ -103,7 +103,7 @@ namespace VelviTra
             for( Int32 i = 0; i < STATUS_LENGTH; i++ )
             {
                 Int32 c = m_port.ReceiveByte();
-                if( c == (Int32) '\r' )
+                if( c == '\r' )
                 {
                     break;
                 }

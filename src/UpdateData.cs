@@ -102,13 +102,13 @@ namespace VelviTra
         /// <returns>ＩＤコード−１６バイトデータ。</returns>
         public byte[] GetIdCode()
         {
-            byte[] args = new byte[IDCODE_LENGTH];
+            byte[] idCode = new byte[IDCODE_LENGTH];
             int length = 0;
             for (int index = IDCODE_POSITION; length < IDCODE_LENGTH; index++)
             {
-                args[length++] = Attribute[index];
+                idCode[length++] = Attribute[index];
             }
-            return args;
+            return idCode;
         }
 
         //ストリーム

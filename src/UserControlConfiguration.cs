@@ -223,8 +223,8 @@ namespace VelviTra
                 m_form.ShowStatus("実行中", StatusColor.Execute);
                 // A null result means success; otherwise the result is the error text shown in the
                 // status bar.
-                var error_name = await m_session.Get(m_data);
-                if (error_name == null)
+                var message = await m_session.Get(m_data);
+                if (message == null)
                 {
                     m_form.ShowStatus("正常", StatusColor.Success);
                     m_form.ShowProgress(100);
@@ -234,7 +234,7 @@ namespace VelviTra
                 }
                 else
                 {
-                    m_form.ShowStatus(string.Format("エラー：[{0}]", error_name), StatusColor.Error);
+                    m_form.ShowStatus(string.Format("エラー：[{0}]", message), StatusColor.Error);
                 }
             }
             catch (Exception error)
@@ -257,15 +257,15 @@ namespace VelviTra
                 m_form.UpdateControlState(true);
                 m_form.ShowProgress(0);
                 m_form.ShowStatus("実行中", StatusColor.Execute);
-                var error_name = await m_session.Set(m_data);
-                if (error_name == null)
+                var message = await m_session.Set(m_data);
+                if (message == null)
                 {
                     m_form.ShowStatus("正常", StatusColor.Success);
                     m_form.ShowProgress(100);
                 }
                 else
                 {
-                    m_form.ShowStatus(string.Format("エラー：[{0}]", error_name), StatusColor.Error);
+                    m_form.ShowStatus(string.Format("エラー：[{0}]", message), StatusColor.Error);
                 }
             }
             catch (Exception error)
