@@ -38,7 +38,7 @@ namespace VelviTra
             this.label5 = new System.Windows.Forms.Label();
             this.checkBoxCommErrorAutoClear = new System.Windows.Forms.CheckBox();
             this.checkBoxRtsFlowControl = new System.Windows.Forms.CheckBox();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.checkBoxFileErrorAutoClear = new System.Windows.Forms.CheckBox();
             this.label6 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.comboBoxGrade = new System.Windows.Forms.ComboBox();
@@ -194,15 +194,15 @@ namespace VelviTra
             this.checkBoxRtsFlowControl.Text = "RTSによるフロー制御";
             this.checkBoxRtsFlowControl.UseVisualStyleBackColor = true;
             // 
-            // checkBox1
+            // checkBoxFileErrorAutoClear
             // 
-            this.checkBox1.Location = new System.Drawing.Point(109, 159);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(192, 20);
-            this.checkBox1.TabIndex = 15;
-            this.checkBox1.Text = "ファイルアクセスエラー";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.Visible = false;
+            this.checkBoxFileErrorAutoClear.Location = new System.Drawing.Point(109, 159);
+            this.checkBoxFileErrorAutoClear.Name = "checkBoxFileErrorAutoClear";
+            this.checkBoxFileErrorAutoClear.Size = new System.Drawing.Size(192, 20);
+            this.checkBoxFileErrorAutoClear.TabIndex = 15;
+            this.checkBoxFileErrorAutoClear.Text = "ファイルアクセスエラー";
+            this.checkBoxFileErrorAutoClear.UseVisualStyleBackColor = true;
+            this.checkBoxFileErrorAutoClear.Visible = false;
             // 
             // label6
             // 
@@ -253,7 +253,7 @@ namespace VelviTra
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.checkBoxRtsFlowControl);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.checkBoxFileErrorAutoClear);
             this.Controls.Add(this.checkBoxCommErrorAutoClear);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.label6);
@@ -295,7 +295,7 @@ namespace VelviTra
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.CheckBox checkBoxCommErrorAutoClear;
         private System.Windows.Forms.CheckBox checkBoxRtsFlowControl;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBoxFileErrorAutoClear;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.ComboBox comboBoxGrade;
