@@ -9,8 +9,8 @@ using Xunit;
 namespace VelviTra.Tests
 {
     /// <summary>
-    /// One test a job, each through FormMain as Program.Main starts it and against the logger
-    /// stand-in on a pseudo-terminal.
+    /// One test for each thing a user does, each through FormMain as Program.Main starts it and
+    /// against the logger stand-in on a pseudo-terminal.
     /// </summary>
     public class FormMainTests
     {

@@ -34,7 +34,7 @@ namespace VelviTra.Tests
     }
 
     /// <summary>
-    /// The rules the jobs rest on: the status check, the block table and the .mot reader.
+    /// The rules the screens rest on: the status check, the block table and the .mot reader.
     /// </summary>
     public class RuleTests
     {
