@@ -122,11 +122,11 @@ namespace VelviTra
         {
             BinaryWriter writer = new BinaryWriter(new MemoryStream());
             // Reads until end of string (Peek returns -1). An odd number of hex digits fails in
-            // hexdecimal.
+            // hexadecimal.
             while (s.Peek() > 0)
             {
                 int value; 
-                if (hexdecimal(s, out value) == false)
+                if (hexadecimal(s, out value) == false)
                 {
                     throw new Exception("Decord Error");
                 }
@@ -141,7 +141,7 @@ namespace VelviTra
         /// <param name="s">文字列</param>
         /// <param name="ans">デコード結果。</param>
         /// <returns>成功すれば真。</returns>
-        protected bool hexdecimal(StringReader s, out int ans)
+        protected bool hexadecimal(StringReader s, out int ans)
         {
             int ch;
             ans = 0;
